@@ -33,7 +33,9 @@ namespace QuanoVel
                         }
                     }
                     else {
-                        metafile.Save(dst, ImageFormat.Png);
+                        using (var image = new Bitmap(metafile)) {
+                            image.Save(dst, ImageFormat.Png);
+                        }
                     }
                 }
             }

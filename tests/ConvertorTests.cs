@@ -31,9 +31,10 @@ public class ConvertorTests
     }
 
     [Fact]
-    public void SmallMetafileIsScaledUpByWholeFactor()
+    public void MetafileIsScaledUpOnlyBelowHalfTheLimit()
     {
         Assert.Equal(new Size(4000, 2400), Convert(Wmf(1000, 600, "small.WMF")));
+        Assert.Equal(new Size(3000, 2000), Convert(Wmf(3000, 2000, "big.wmf")));
     }
 
     [Fact]
