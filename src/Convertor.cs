@@ -12,8 +12,8 @@ namespace QuanoVel
             string src = args[ 0 ];
             string dst = args[ 1 ];
             // Lower-casing makes the extension match case-insensitive.
-            string ext = src.ToLower();
-            if (ext.EndsWith(".emf") || ext.EndsWith(".wmf")) {
+            string lowerSrc = src.ToLower();
+            if (lowerSrc.EndsWith(".emf") || lowerSrc.EndsWith(".wmf")) {
                 // Read a EMF/WMF file and convert to PNG file with max resolution
                 using (var metafile = new Metafile(src)) {
                     int newWidth = metafile.Width;
