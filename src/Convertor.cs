@@ -8,7 +8,7 @@ namespace QuanoVel
     {
         static void Main( string[] args )
         {
-            Console.WriteLine("Runtime Version: {0}", System.Environment.Version.ToString());
+            Console.WriteLine("Runtime Version: {0}", Environment.Version);
             string src = args[ 0 ];
             string dst = args[ 1 ];
             // Lower-casing makes the extension match case-insensitive.
